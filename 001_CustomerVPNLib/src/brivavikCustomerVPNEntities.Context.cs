@@ -2,6 +2,7 @@ namespace CustomerVPNLib
 {
     using System.Data.Entity;
     using System.Data.Entity.Infrastructure;
+    using IntranetOracleData;
 
     /// <summary>
     /// Database-first context: the model comes from the connection string named in the config file,

@@ -4,8 +4,8 @@ namespace IntranetOracleData
     using System.Collections.Generic;
     using System.Linq;
     using System.Data.Entity;
-    using System.Data.Objects;
-    using System.Data.Objects.DataClasses;
+    using System.Data.Entity.Core.Objects;
+    using System.Data.Entity.Core.Objects.DataClasses;
     using System.Data.SqlClient;
     /// <summary>
     /// Entity Framework repository implementation of IIntranetOracleDataRepository.

@@ -1,8 +1,8 @@
 namespace IntranetOracleData
 {
     using System.Data.Entity;
-    using System.Data.Objects;
-    using System.Data.Objects.DataClasses;
+    using System.Data.Entity.Core.Objects;
+    using System.Data.Entity.Core.Objects.DataClasses;
     using System.Data.SqlClient;
     /// <summary>
     /// Define the interface for a IntranetOracleData repository

@@ -2,7 +2,7 @@ namespace IntranetOracleData
 {
     using System.Data.Entity;
     using System.Data.Entity.Infrastructure;
-    using System.Data.Objects;
+    using System.Data.Entity.Core.Objects;
 
     public class IntranetOracleDataEntities : DbContext
     {

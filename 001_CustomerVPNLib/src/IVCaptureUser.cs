@@ -1,0 +1,7 @@
+namespace CustomerVPNLib
+{
+    public class IVCaptureUser
+    {
+        public int ID { get; set; }
+    }
+}
