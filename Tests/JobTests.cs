@@ -39,6 +39,9 @@ public class JobTests
         Assert.Equal(5, data.GetSiteCount("T1", "Up", "CT", "North"));
         Assert.Equal(0, data.GetSiteCount("T2", "Up", "CT", "North"));
         Assert.Equal(1, data.GetSiteCount(null, "Up", "CT", "North"));
+        using var db = new IntranetOracleDataEntities();
+        db.Database.ExecuteSqlCommand("UPDATE IVCaptureSites SET Count = NULL WHERE tunnel = 'T2'");
+        Assert.Throws<System.InvalidOperationException>(() => data.GetSiteCount("T2", "Down", "CT", "South"));
     }
 
     [Fact]

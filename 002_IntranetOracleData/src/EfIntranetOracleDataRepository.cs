@@ -33,13 +33,9 @@ namespace IntranetOracleData
                 new SqlParameter("@tunnel", tunnel ?? string.Empty),
                 new SqlParameter("@status", status ?? string.Empty),
                 new SqlParameter("@zone", zone ?? string.Empty));
-            try
-            {
-                // The query runs only here, when the result is enumerated. When no group matches,
-                // FirstOrDefault yields 0.
-                count = result.FirstOrDefault();
-            }
-            catch { }
+            // The query runs only here, when the result is enumerated. When no group matches,
+            // FirstOrDefault yields 0; a database error or a null sum reaches the caller.
+            count = result.FirstOrDefault();
             return count;
         }
         public void SaveChanges()
