@@ -36,7 +36,7 @@ namespace CustomerVPNLib
                 // that into a count of 0.
                 try
                 {
-                    count = Convert.ToInt32(siteCounts[0].ToString());
+                    count = siteCounts[0];
                 }
                 catch
                 {

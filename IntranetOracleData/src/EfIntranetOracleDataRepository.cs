@@ -21,7 +21,6 @@ namespace IntranetOracleData
         /// </summary>
         public int GetSiteCount(string tunnel, string status, string modality, string zone)
         {
-            int count = 0;
             // Grouping on all four filter columns and filtering in HAVING leaves at most one row:
             // the summed Count for that exact combination.
             string qry = "SELECT SUM(Count) AS Count FROM IVCaptureSites GROUP BY MODALITY, tunnel, status,zone HAVING " +
@@ -35,8 +34,7 @@ namespace IntranetOracleData
                 new SqlParameter("@zone", zone ?? string.Empty));
             // The query runs only here, when the result is enumerated. When no group matches,
             // FirstOrDefault yields 0; a database error or a null sum reaches the caller.
-            count = result.FirstOrDefault();
-            return count;
+            return result.FirstOrDefault();
         }
         public void SaveChanges()
         {
