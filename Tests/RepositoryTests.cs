@@ -5,9 +5,9 @@ using IntranetOracleData;
 using Xunit;
 
 // One class: the tests share sites.db, so they run one after another, each on a fresh one.
-public class JobTests
+public class RepositoryTests
 {
-    public JobTests()
+    public RepositoryTests()
     {
         File.Delete("sites.db");
         using var db = new IntranetOracleDataEntities();
@@ -17,7 +17,7 @@ public class JobTests
     }
 
     [Fact]
-    public void CustomerVPNRepositoryJobs()
+    public void CustomerVPNRepositoryQueriesAndSaves()
     {
         using var vpn = new EfCustomerVPNRepository();
         var ct = vpn.GetIVCaptureSites("CT").ToList();
